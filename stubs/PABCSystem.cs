@@ -11,10 +11,12 @@ namespace PABCSystem
         private static readonly System.Random random = new System.Random();
 
         /// <summary>
-        /// The input line being read and how far read has got in it; null once readln has taken
-        /// the line end, so the next read or readln waits for a new line.
+        /// The input line being read, the reader it came from and how far read has got in it;
+        /// null once readln has taken the line end, so the next read or readln waits for a new
+        /// line.
         /// </summary>
         private static string line;
+        private static TextReader source;
         private static int position;
 
         public static bool IsConsoleApplication { get; set; }
@@ -31,9 +33,15 @@ namespace PABCSystem
             Console.WriteLine();
         }
 
-        private static void NextLine()
+        /// <summary>
+        /// Reads a new line unless part of one from the current input is still unread.
+        /// </summary>
+        private static void EnsureLine()
         {
-            line = Console.In.ReadLine() ?? throw new EndOfStreamException("Чтение за концом ввода");
+            if (line != null && source == Console.In)
+                return;
+            source = Console.In;
+            line = source.ReadLine() ?? throw new EndOfStreamException("Чтение за концом ввода");
             position = 0;
         }
 
@@ -44,8 +52,7 @@ namespace PABCSystem
         {
             while (true)
             {
-                if (line == null)
-                    NextLine();
+                EnsureLine();
                 while (position < line.Length && char.IsWhiteSpace(line[position]))
                     position++;
                 if (position < line.Length)
@@ -63,16 +70,14 @@ namespace PABCSystem
         /// </summary>
         public static void read(ref string value)
         {
-            if (line == null)
-                NextLine();
+            EnsureLine();
             value = line.Substring(position);
             position = line.Length;
         }
 
         public static void readln()
         {
-            if (line == null)
-                NextLine();
+            EnsureLine();
             line = null;
         }
 

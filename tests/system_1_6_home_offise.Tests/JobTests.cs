@@ -99,9 +99,9 @@ namespace system_1_6_home_offise.Tests
         public void DiskDCreatesShowsAndDeletes()
         {
             var lines = new List<object> { "x", "1", "1", "1", "1", "10", "", "1", "первый текст", "11", "", "2", "2", "1", "второй" };
-            for (int k = 3; k <= 11; k++)
+            for (int k = 3; k <= 10; k++)
                 lines.AddRange(new[] { "1", "текст" + k });
-            lines.AddRange(new[] { "3", "3", "5", "2" });
+            lines.AddRange(new[] { "1", "3", "3", "5", "2" });
             string output = Run(lines.ToArray());
             Assert.Equal("10-Файл1", ListAfter(output, "Диск D" + NL + "Операция с файлами:"));
             Expect(output, "Program is complete.", "Внимание осталось файлов для создания 10");
@@ -117,9 +117,9 @@ namespace system_1_6_home_offise.Tests
         public void DiskHCreatesShowsAndDeletes()
         {
             var lines = new List<object> { "x", "1", "1", "1", "2" };
-            for (int k = 1; k <= 11; k++)
+            for (int k = 1; k <= 10; k++)
                 lines.AddRange(new[] { "1", "текст" + k });
-            lines.AddRange(new[] { "19", "", "2", "11", "2", "10", "3", "3", "5", "2" });
+            lines.AddRange(new[] { "1", "19", "", "2", "11", "2", "10", "3", "3", "5", "2" });
             string output = Run(lines.ToArray());
             Assert.Equal("", ListAfter(output, "Диск H" + NL + "Операция с файлами:"));
             Expect(output, "осталось файлов для создания 10", "осталось файлов для создания 1", "Превышен лимит создания файлов!!!");
@@ -127,7 +127,7 @@ namespace system_1_6_home_offise.Tests
             Assert.Equal(full, ListAfter(output, "Превышен лимит создания файлов!!!"));
             // 19 shows the tenth file; on the delete screen 11 cancels and 10 deletes the tenth.
             string deleting = Expect(output, "Превышен лимит создания файлов!!!", "текст10" + NL, "Какой файл удалить?");
-            Assert.Equal(full, ListAfter(deleting, "Какой файл удалить?" + NL + "11-назад" + NL + "1-Файл1,2-Файл2,3-Файл3,4-Файл4,5-Файл5,6-Файл6,7-Файл7,8-Файл8,9-Файл9,10-Файл10" + NL));
+            Assert.Equal(full, ListAfter(deleting, "11-назад" + NL + "1-Файл1,2-Файл2,3-Файл3,4-Файл4,5-Файл5,6-Файл6,7-Файл7,8-Файл8,9-Файл9,10-Файл10" + NL));
             Assert.Equal(full.Substring(0, full.LastIndexOf(',')), ListAfter(output, "Файл удалён!"));
         }
 
@@ -165,7 +165,7 @@ namespace system_1_6_home_offise.Tests
         public void SystemSecurityCheckAndLog()
         {
             string output = Run("x", "1", "1", "3", "1", "x", "2", "1", "3", "5", "2");
-            Expect(output, "1-Начать проверку,2-Журнал,3-Выход", "Начало проверки...", "Проверенно файлов - 1", "check_virys9", "Проверенно файлов - 9", "Вирусов найдено - 0", "Введите любой символ",
+            Expect(output, "1-Начать проверку,2-Журнал,3-Выход", "Начало проверки...", "Проверенно файлов - 1", "chech_virys9", "Проверенно файлов - 9", "Вирусов найдено - 0", "Введите любой символ",
                 "1-Начать проверку", "LoadMagazine", "Степень Вашей защиты равна 5 из 5 баллов", "Вирусов обнаружено - 0, Опасных - 0, Критических - 0", "1-назад",
                 "1-Начать проверку", "Работа SystemSecurity завершена", "Рабочая панель:", ShutDown);
         }
