@@ -1145,10 +1145,10 @@ namespace system_1_6_home_offise
         }
 
         /// <summary>
-        /// Returns false after WrongAnswer when the answer is 1 to 3 and differs from correct.
-        /// Otherwise the answer counts as right and sh grows by one.
+        /// Returns false after WrongAnswer unless the answer is correct, or alsoCorrect where two
+        /// options read the same. A right answer makes sh grow by one.
         /// </summary>
-        private static bool AskQuestion(string question, string answer1, string answer2, string answer3, string prompt, int correct)
+        private static bool AskQuestion(string question, string answer1, string answer2, string answer3, string prompt, int correct, int alsoCorrect = 0)
         {
             Pabc.writeln(question);
             Crt.Delay(300);
@@ -1160,7 +1160,7 @@ namespace system_1_6_home_offise
             Crt.Delay(4000);
             Pabc.writeln(prompt);
             ReadChoice();
-            if (vybor >= 1 && vybor <= 3 && vybor != correct)
+            if (vybor < 1 || vybor > 3 || (vybor != correct && vybor != alsoCorrect))
             {
                 WrongAnswer();
                 return false;
@@ -1306,13 +1306,13 @@ namespace system_1_6_home_offise
                 switch (ran)
                 {
                     case 2:
-                        right = AskQuestion("Сколько граней у куба?", "1-4", "2-6", "3-12", "Введите свой ответ", 3);
+                        right = AskQuestion("Сколько граней у куба?", "1-4", "2-6", "3-12", "Введите свой ответ", 2);
                         break;
                     case 3:
                         right = AskQuestion("Какую максимальную скорость может развить гепард?", "1-56км/ч", "2-64км/ч", "3-72км/ч", "Введите свой ответ", 3);
                         break;
                     case 4:
-                        right = AskQuestion("Как правильно писать?", "1-колбаса", "2-калбоса", "3-колбаса", "Введите свой ответ", 3);
+                        right = AskQuestion("Как правильно писать?", "1-колбаса", "2-калбоса", "3-колбаса", "Введите свой ответ", 3, 1);
                         break;
                     case 6:
                         right = AskQuestion("Сколько всего нот?", "1-7", "2-8", "3-6", "Введите свой ответ", 1);

@@ -8,7 +8,10 @@ namespace PABCSystem
 {
     public static class PABCSystem
     {
-        private static readonly System.Random random = new System.Random();
+        /// <summary>
+        /// Not readonly, so a test can swap in scripted draws.
+        /// </summary>
+        private static System.Random random = new System.Random();
 
         /// <summary>
         /// The input line being read, the reader it came from and how far read has got in it;

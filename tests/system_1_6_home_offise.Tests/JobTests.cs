@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using Xunit;
 using Program = system_1_6_home_offise.system_1_6_home_offise;
 
@@ -207,17 +208,46 @@ namespace system_1_6_home_offise.Tests
             Expect(first, "Введите число от 1 до 10" + NL + "Вы угадали!", "GAMER", ShutDown);
         }
 
+        /// <summary>
+        /// Makes Pabc.Random give these draws in turn.
+        /// </summary>
+        private sealed class Draws : Random
+        {
+            private readonly Queue<int> draws;
+
+            public Draws(params int[] draws)
+            {
+                this.draws = new Queue<int>(draws);
+            }
+
+            public override int Next(int maxValue)
+            {
+                return draws.Dequeue();
+            }
+        }
+
         [Fact]
         public void GamerMillionaire()
         {
-            // Round one's right answers by draw: 1 and 0 or 3 give 3, 2 gives 2, 4 gives 1. An
-            // answer outside 1 to 3 counts as right.
-            Func<string> wrong = () => Program.ran == 2 ? "1" : "2";
-            string output = Run("x", "2", "2", "2", "1", wrong, "1", "4", "1", "4", "1", "4", "1", "4", "2", "1", "4", "2", "2", "5", "3", "3", "3");
+            // Game one draws the merino question and answers 1, not 3. Game two's third round
+            // draws the cube (6 faces, answer 2); game three's draws the spelling question, whose
+            // options 1 and 3 read the same, and answers 1.
+            FieldInfo random = typeof(PABCSystem.PABCSystem).GetField("random", BindingFlags.NonPublic | BindingFlags.Static);
+            object real = random.GetValue(null);
+            random.SetValue(null, new Draws(1, 1, 2, 2, 1, 1, 2, 4));
+            string output;
+            try
+            {
+                output = Run("x", "2", "2", "2", "1", "1", "1", "3", "1", "1", "1", "2", "1", "3", "2", "1", "3", "1", "1", "1", "1", "2", "2", "5", "3", "3", "3");
+            }
+            finally
+            {
+                random.SetValue(null, real);
+            }
             Expect(output, "1-Новая игра", "Ваш ответ оказался не правильным!", "1-Новая игра",
-                "Ваш ответ оказалса правильным", "Продолжить игру?", "Ваш ответ оказалса правильным", "Продолжить игру?", "Ваш ответ оказалса правильным", "Продолжить игру?", "Ваш ответ оказалса правильным",
+                "Ваш ответ оказалса правильным", "Продолжить игру?", "Ваш ответ оказалса правильным", "Продолжить игру?", "Сколько граней у куба?", "Ваш ответ оказалса правильным", "Продолжить игру?", "Ваш ответ оказалса правильным",
                 "Поздравляем Вы прошли всю игру!!!", "2-Рекорды", "Вы прошли всю игру" + NL,
-                "Ваш ответ оказалса правильным", "Продолжить игру?", "2-Рекорды", "Вы ответели правильно на 1 вопрос/а/ов",
+                "Как правильно писать?", "Ваш ответ оказалса правильным", "Продолжить игру?", "2-Рекорды", "Вы ответели правильно на 3 вопрос/а/ов",
                 "3-Выход", "Ваш ответ оказался не правильным!", "GAMER", ShutDown);
         }
     }
