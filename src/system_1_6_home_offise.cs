@@ -109,7 +109,6 @@ namespace system_1_6_home_offise
 
         public static void Main()
         {
-            Pabc.IsConsoleApplication = true;
             // Disk D starts with file 1 present and holding the text below. Every other slot on
             // both disks starts with its flag at 0.
             texts11 = 1;

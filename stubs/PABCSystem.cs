@@ -22,8 +22,6 @@ namespace PABCSystem
         private static TextReader source;
         private static int position;
 
-        public static bool IsConsoleApplication { get; set; }
-
         public static void write(params object[] values)
         {
             foreach (object value in values)
