@@ -37,28 +37,28 @@ namespace system_1_6_home_offise
         public static int slo1;
         public static int art;
         public static int n;
-        public static int fail;
-        public static int text11;
-        public static int text22;
-        public static int text33;
-        public static int text44;
-        public static int text55;
-        public static int text66;
-        public static int text77;
-        public static int text88;
-        public static int text99;
-        public static int text111;
-        public static int texts11;
-        public static int texts22;
-        public static int texts33;
-        public static int texts44;
-        public static int texts55;
-        public static int texts66;
-        public static int texts77;
-        public static int texts88;
-        public static int texts99;
-        public static int texts111;
-        public static int fail2;
+        public static int filesLeftH;
+        public static int hasText1;
+        public static int hasText2;
+        public static int hasText3;
+        public static int hasText4;
+        public static int hasText5;
+        public static int hasText6;
+        public static int hasText7;
+        public static int hasText8;
+        public static int hasText9;
+        public static int hasText10;
+        public static int hasTexts1;
+        public static int hasTexts2;
+        public static int hasTexts3;
+        public static int hasTexts4;
+        public static int hasTexts5;
+        public static int hasTexts6;
+        public static int hasTexts7;
+        public static int hasTexts8;
+        public static int hasTexts9;
+        public static int hasTexts10;
+        public static int filesLeftD;
         public static int virys1;
         public static int virys2;
         public static int virys3;
@@ -111,7 +111,7 @@ namespace system_1_6_home_offise
         {
             // Disk D starts with file 1 present and holding the text below. Every other slot on
             // both disks starts with its flag at 0.
-            texts11 = 1;
+            hasTexts1 = 1;
             texts1 = "Program is complete.Start chech is \\millionar v.02/and\\Угадай число v0.2/and\\SystemSecurite/and\\obnovlenie/and\\controlpanel/end.end complet\\end\"Foll\"/rekles tentr orden gon.Go program.";
             // secur is the score ShowLog prints, na is the scan's file counter, and each virys
             // field is the value one scan step passes to CheckStep.
@@ -124,29 +124,30 @@ namespace system_1_6_home_offise
             virys7 = 1;
             virys8 = 1;
             virys9 = 1;
-            // Per-disk creation limits: fail2 for D and fail for H, ten each for the whole run.
-            fail2 = 10;
+            // Per-disk creation limits: filesLeftD for D and filesLeftH for H, ten each for the
+            // whole run.
+            filesLeftD = 10;
 
-            texts22 = 0;
-            texts33 = 0;
-            texts44 = 0;
-            texts55 = 0;
-            texts66 = 0;
-            texts77 = 0;
-            texts88 = 0;
-            texts99 = 0;
-            texts111 = 0;
-            text11 = 0;
-            text22 = 0;
-            text33 = 0;
-            text44 = 0;
-            text55 = 0;
-            text66 = 0;
-            text77 = 0;
-            text88 = 0;
-            text99 = 0;
-            text111 = 0;
-            fail = 10;
+            hasTexts2 = 0;
+            hasTexts3 = 0;
+            hasTexts4 = 0;
+            hasTexts5 = 0;
+            hasTexts6 = 0;
+            hasTexts7 = 0;
+            hasTexts8 = 0;
+            hasTexts9 = 0;
+            hasTexts10 = 0;
+            hasText1 = 0;
+            hasText2 = 0;
+            hasText3 = 0;
+            hasText4 = 0;
+            hasText5 = 0;
+            hasText6 = 0;
+            hasText7 = 0;
+            hasText8 = 0;
+            hasText9 = 0;
+            hasText10 = 0;
+            filesLeftH = 10;
             slo1 = 10;
             slo = 5;
             // Each boot pass prints two screen lines, so these counts set how long each splash
@@ -566,7 +567,7 @@ namespace system_1_6_home_offise
             {
                 Crt.ClrScr();
                 DiskHeader("                                    Диск D");
-                WriteFileList(10, texts11, texts22, texts33, texts44, texts55, texts66, texts77, texts88, texts99, texts111);
+                WriteFileList(10, hasTexts1, hasTexts2, hasTexts3, hasTexts4, hasTexts5, hasTexts6, hasTexts7, hasTexts8, hasTexts9, hasTexts10);
                 ReadChoice();
                 if (vybor == 1)
                     CreateOnDiskD();
@@ -584,32 +585,33 @@ namespace system_1_6_home_offise
         private static void CreateOnDiskD()
         {
             Crt.ClrScr();
-            // fail2 counts creations, not free slots. It starts at 10 in Main and deletion never
-            // raises it, so disk D accepts ten creations per run however many files are deleted.
-            if (fail2 == 0)
+            // filesLeftD counts creations left, not free slots. It starts at 10 in Main and deletion
+            // never raises it, so disk D accepts ten creations per run however many files are
+            // deleted.
+            if (filesLeftD == 0)
             {
                 Pabc.writeln("Превышен лимит создания файлов!!!");
                 Crt.Delay(3000);
                 return;
             }
             Crt.ClrScr();
-            Pabc.writeln("Внимание осталось файлов для создания ", fail2);
+            Pabc.writeln("Внимание осталось файлов для создания ", filesLeftD);
             Crt.Delay(5000);
             Pabc.writeln("Введите текст.В конце ввода нажмите Enter.");
             // Fills the first slot whose flag is 0; when all ten are in use, the new text
             // overwrites slot 1. For example, D starts with slot 1 taken, so the first nine
             // creations fill slots 2 to 10 and the tenth replaces slot 1.
-            if (texts11 == 0) CreateFile(ref texts1, ref texts11, ref fail2, 1);
-            else if (texts22 == 0) CreateFile(ref texts2, ref texts22, ref fail2, 2);
-            else if (texts33 == 0) CreateFile(ref texts3, ref texts33, ref fail2, 3);
-            else if (texts44 == 0) CreateFile(ref texts4, ref texts44, ref fail2, 4);
-            else if (texts55 == 0) CreateFile(ref texts5, ref texts55, ref fail2, 5);
-            else if (texts66 == 0) CreateFile(ref texts6, ref texts66, ref fail2, 6);
-            else if (texts77 == 0) CreateFile(ref texts7, ref texts77, ref fail2, 7);
-            else if (texts88 == 0) CreateFile(ref texts8, ref texts88, ref fail2, 8);
-            else if (texts99 == 0) CreateFile(ref texts9, ref texts99, ref fail2, 9);
-            else if (texts111 == 0) CreateFile(ref texts10, ref texts111, ref fail2, 10);
-            else CreateFile(ref texts1, ref texts11, ref fail2, 1);
+            if (hasTexts1 == 0) CreateFile(ref texts1, ref hasTexts1, ref filesLeftD, 1);
+            else if (hasTexts2 == 0) CreateFile(ref texts2, ref hasTexts2, ref filesLeftD, 2);
+            else if (hasTexts3 == 0) CreateFile(ref texts3, ref hasTexts3, ref filesLeftD, 3);
+            else if (hasTexts4 == 0) CreateFile(ref texts4, ref hasTexts4, ref filesLeftD, 4);
+            else if (hasTexts5 == 0) CreateFile(ref texts5, ref hasTexts5, ref filesLeftD, 5);
+            else if (hasTexts6 == 0) CreateFile(ref texts6, ref hasTexts6, ref filesLeftD, 6);
+            else if (hasTexts7 == 0) CreateFile(ref texts7, ref hasTexts7, ref filesLeftD, 7);
+            else if (hasTexts8 == 0) CreateFile(ref texts8, ref hasTexts8, ref filesLeftD, 8);
+            else if (hasTexts9 == 0) CreateFile(ref texts9, ref hasTexts9, ref filesLeftD, 9);
+            else if (hasTexts10 == 0) CreateFile(ref texts10, ref hasTexts10, ref filesLeftD, 10);
+            else CreateFile(ref texts1, ref hasTexts1, ref filesLeftD, 1);
         }
 
         private static void DeleteOnDiskD()
@@ -617,7 +619,7 @@ namespace system_1_6_home_offise
             Crt.ClrScr();
             Pabc.writeln("Какой файл удалить?");
             Pabc.writeln("11-назад");
-            WriteFileList(1, texts11, texts22, texts33, texts44, texts55, texts66, texts77, texts88, texts99, texts111);
+            WriteFileList(1, hasTexts1, hasTexts2, hasTexts3, hasTexts4, hasTexts5, hasTexts6, hasTexts7, hasTexts8, hasTexts9, hasTexts10);
             ReadChoice();
             switch (vybor)
             {
@@ -625,16 +627,16 @@ namespace system_1_6_home_offise
                 // slot 1. These numbers follow WriteFileList(1, …), not the 10-based numbers of
                 // the disk screen.
                 case 11: break;
-                case 2: DeleteFile(ref texts22); break;
-                case 3: DeleteFile(ref texts33); break;
-                case 4: DeleteFile(ref texts44); break;
-                case 5: DeleteFile(ref texts55); break;
-                case 6: DeleteFile(ref texts66); break;
-                case 7: DeleteFile(ref texts77); break;
-                case 8: DeleteFile(ref texts88); break;
-                case 9: DeleteFile(ref texts99); break;
-                case 10: DeleteFile(ref texts111); break;
-                default: DeleteFile(ref texts11); break;
+                case 2: DeleteFile(ref hasTexts2); break;
+                case 3: DeleteFile(ref hasTexts3); break;
+                case 4: DeleteFile(ref hasTexts4); break;
+                case 5: DeleteFile(ref hasTexts5); break;
+                case 6: DeleteFile(ref hasTexts6); break;
+                case 7: DeleteFile(ref hasTexts7); break;
+                case 8: DeleteFile(ref hasTexts8); break;
+                case 9: DeleteFile(ref hasTexts9); break;
+                case 10: DeleteFile(ref hasTexts10); break;
+                default: DeleteFile(ref hasTexts1); break;
             }
         }
 
@@ -644,7 +646,7 @@ namespace system_1_6_home_offise
             {
                 Crt.ClrScr();
                 DiskHeader("                                    Диск H");
-                WriteFileList(10, text11, text22, text33, text44, text55, text66, text77, text88, text99, text111);
+                WriteFileList(10, hasText1, hasText2, hasText3, hasText4, hasText5, hasText6, hasText7, hasText8, hasText9, hasText10);
                 ReadChoice();
                 if (vybor == 1)
                     CreateOnDiskH();
@@ -662,29 +664,29 @@ namespace system_1_6_home_offise
         private static void CreateOnDiskH()
         {
             Crt.ClrScr();
-            if (fail == 0)
+            if (filesLeftH == 0)
             {
                 Pabc.writeln("Превышен лимит создания файлов!!!");
                 Crt.Delay(3000);
                 return;
             }
             Crt.ClrScr();
-            Pabc.writeln("Внимание осталось файлов для создания ", fail);
+            Pabc.writeln("Внимание осталось файлов для создания ", filesLeftH);
             Crt.Delay(5000);
             Pabc.writeln("Введите текст.В конце ввода нажмите Enter.");
             // Same slot order as disk D. H starts empty, so ten creations fill slots 1 to 10 and
-            // use up fail.
-            if (text11 == 0) CreateFile(ref text1, ref text11, ref fail, 1);
-            else if (text22 == 0) CreateFile(ref text2, ref text22, ref fail, 2);
-            else if (text33 == 0) CreateFile(ref text3, ref text33, ref fail, 3);
-            else if (text44 == 0) CreateFile(ref text4, ref text44, ref fail, 4);
-            else if (text55 == 0) CreateFile(ref text5, ref text55, ref fail, 5);
-            else if (text66 == 0) CreateFile(ref text6, ref text66, ref fail, 6);
-            else if (text77 == 0) CreateFile(ref text7, ref text77, ref fail, 7);
-            else if (text88 == 0) CreateFile(ref text8, ref text88, ref fail, 8);
-            else if (text99 == 0) CreateFile(ref text9, ref text99, ref fail, 9);
-            else if (text111 == 0) CreateFile(ref text10, ref text111, ref fail, 10);
-            else CreateFile(ref text1, ref text11, ref fail, 1);
+            // use up filesLeftH.
+            if (hasText1 == 0) CreateFile(ref text1, ref hasText1, ref filesLeftH, 1);
+            else if (hasText2 == 0) CreateFile(ref text2, ref hasText2, ref filesLeftH, 2);
+            else if (hasText3 == 0) CreateFile(ref text3, ref hasText3, ref filesLeftH, 3);
+            else if (hasText4 == 0) CreateFile(ref text4, ref hasText4, ref filesLeftH, 4);
+            else if (hasText5 == 0) CreateFile(ref text5, ref hasText5, ref filesLeftH, 5);
+            else if (hasText6 == 0) CreateFile(ref text6, ref hasText6, ref filesLeftH, 6);
+            else if (hasText7 == 0) CreateFile(ref text7, ref hasText7, ref filesLeftH, 7);
+            else if (hasText8 == 0) CreateFile(ref text8, ref hasText8, ref filesLeftH, 8);
+            else if (hasText9 == 0) CreateFile(ref text9, ref hasText9, ref filesLeftH, 9);
+            else if (hasText10 == 0) CreateFile(ref text10, ref hasText10, ref filesLeftH, 10);
+            else CreateFile(ref text1, ref hasText1, ref filesLeftH, 1);
         }
 
         private static void DeleteOnDiskH()
@@ -692,23 +694,23 @@ namespace system_1_6_home_offise
             Crt.ClrScr();
             Pabc.writeln("Какой файл удалить?");
             Pabc.writeln("11-назад");
-            WriteFileList(1, text11, text22, text33, text44, text55, text66, text77, text88, text99, text111);
+            WriteFileList(1, hasText1, hasText2, hasText3, hasText4, hasText5, hasText6, hasText7, hasText8, hasText9, hasText10);
             ReadChoice();
             switch (vybor)
             {
                 // Same numbering as on disk D: 11 cancels, and 1 or any unlisted value clears slot
                 // 1.
                 case 11: break;
-                case 2: DeleteFile(ref text22); break;
-                case 3: DeleteFile(ref text33); break;
-                case 4: DeleteFile(ref text44); break;
-                case 5: DeleteFile(ref text55); break;
-                case 6: DeleteFile(ref text66); break;
-                case 7: DeleteFile(ref text77); break;
-                case 8: DeleteFile(ref text88); break;
-                case 9: DeleteFile(ref text99); break;
-                case 10: DeleteFile(ref text111); break;
-                default: DeleteFile(ref text11); break;
+                case 2: DeleteFile(ref hasText2); break;
+                case 3: DeleteFile(ref hasText3); break;
+                case 4: DeleteFile(ref hasText4); break;
+                case 5: DeleteFile(ref hasText5); break;
+                case 6: DeleteFile(ref hasText6); break;
+                case 7: DeleteFile(ref hasText7); break;
+                case 8: DeleteFile(ref hasText8); break;
+                case 9: DeleteFile(ref hasText9); break;
+                case 10: DeleteFile(ref hasText10); break;
+                default: DeleteFile(ref hasText1); break;
             }
         }
 
