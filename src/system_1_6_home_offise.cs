@@ -64,10 +64,10 @@ namespace system_1_6_home_offise
         public static int virys3;
         public static int virys4;
         public static int secur;
-        public static int virct;
-        public static int virkt;
-        public static int viros;
-        public static int na;
+        public static int virusesFound;
+        public static int criticalFound;
+        public static int dangerousFound;
+        public static int filesChecked;
         public static int virys5;
         public static int virys6;
         public static int virys7;
@@ -113,9 +113,9 @@ namespace system_1_6_home_offise
             // both disks starts with its flag at 0.
             hasTexts1 = 1;
             texts1 = "Program is complete.Start chech is \\millionar v.02/and\\Угадай число v0.2/and\\SystemSecurite/and\\obnovlenie/and\\controlpanel/end.end complet\\end\"Foll\"/rekles tentr orden gon.Go program.";
-            // secur is the score ShowLog prints, na is the scan's file counter, and each virys
-            // field is the value one scan step passes to CheckStep.
-            na = 1; secur = 5; virys1 = 1;
+            // secur is the score ShowLog prints, and each virys field is the value one scan step
+            // passes to CheckStep.
+            filesChecked = 1; secur = 5; virys1 = 1;
             virys2 = 1;
             virys3 = 1;
             virys4 = 1;
@@ -417,7 +417,7 @@ namespace system_1_6_home_offise
             Crt.Delay(500);
             Pabc.writeln("SystemSecurity - самая современная защита от вирусов системы System`s");
             Pabc.writeln("SystemSecurite:Степень Вашей защиты равна ", secur, " из 5 баллов");
-            Pabc.writeln("Вирусов обнаружено - ", virct, ", Опасных - ", viros, ", Критических - ", virkt);
+            Pabc.writeln("Вирусов обнаружено - ", virusesFound, ", Опасных - ", dangerousFound, ", Критических - ", criticalFound);
             Pabc.writeln("1-назад");
             ReadChoice();
         }
@@ -432,31 +432,31 @@ namespace system_1_6_home_offise
             Pabc.writeln("Начало проверки...");
             Crt.Delay(5000);
             CheckStep("Start_check", "check_virys1", "", virys1);
-            // na starts at 1 in Main and is raised eight times per check, between the nine steps,
-            // and is never reset. The first check shows 1 to 9 files, and a second check continues
-            // from 9 to 17.
-            na++;
+            // filesChecked starts at 1 in Main and is raised eight times per check, between the nine
+            // steps, and is never reset. The first check shows 1 to 9 files, and a second check
+            // continues from 9 to 17.
+            filesChecked++;
             Crt.Delay(3000);
             CheckStep("Start_check", "check_virys1", "check_virys2", virys2);
-            na++;
+            filesChecked++;
             Crt.Delay(3000);
             CheckStep("check_virys1", "check_virys2", "check_virys3", virys3);
-            na++;
+            filesChecked++;
             Crt.Delay(3000);
             CheckStep("check_virys2", "check_virys3", "check_virys4", virys4);
-            na++;
+            filesChecked++;
             Crt.Delay(3000);
             CheckStep("check_virys3", "check_virys4", "check_virys5", virys5);
-            na++;
+            filesChecked++;
             Crt.Delay(3000);
             CheckStep("check_virys4", "chech_virys5", "chech_virys6", virys6);
-            na++;
+            filesChecked++;
             Crt.Delay(3000);
             CheckStep("chech_virys5", "chech_virys6", "chech_virys7", virys7);
-            na++;
+            filesChecked++;
             Crt.Delay(3000);
             CheckStep("chech_virys6", "chech_virys7", "chech_virys8", virys8);
-            na++;
+            filesChecked++;
             Crt.Delay(3000);
             CheckStep("chech_virys7", "chech_virys8", "chech_virys9", virys9);
             Pabc.writeln("Введите любой символ");
@@ -474,14 +474,14 @@ namespace system_1_6_home_offise
             // 50, 3 adds a dangerous one only while virys1 is below 90, and 4 adds a critical one.
             // The totals are never reset here, so they add up across every check in a run, and
             // ShowLog reports them.
-            if (virys == 0) virct++;
-            if (virys == 2 && virys1 < 50) virct++;
-            if (virys == 3 && virys1 < 90) viros++;
-            if (virys == 4) virkt++;
-            Pabc.writeln("Проверенно файлов - ", na);
-            Pabc.writeln("Вирусов найдено - ", virct);
-            Pabc.writeln("Опасных вирусов найдено - ", viros);
-            Pabc.writeln("Критичесских вирусов найдено - ", virkt);
+            if (virys == 0) virusesFound++;
+            if (virys == 2 && virys1 < 50) virusesFound++;
+            if (virys == 3 && virys1 < 90) dangerousFound++;
+            if (virys == 4) criticalFound++;
+            Pabc.writeln("Проверенно файлов - ", filesChecked);
+            Pabc.writeln("Вирусов найдено - ", virusesFound);
+            Pabc.writeln("Опасных вирусов найдено - ", dangerousFound);
+            Pabc.writeln("Критичесских вирусов найдено - ", criticalFound);
         }
 
         private static void MyComputer()
