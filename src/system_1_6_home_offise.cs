@@ -30,12 +30,12 @@ namespace system_1_6_home_offise
         public static int konf;
         public static int nazalo2;
         public static int nazalo3;
-        public static int sh;
-        public static int ran;
-        public static int slo;
-        public static int ran1;
-        public static int slo1;
-        public static int art;
+        public static int rightAnswers;
+        public static int questionDrawn;
+        public static int questionRange;
+        public static int numberDrawn;
+        public static int numberRange;
+        public static int guess;
         public static int n;
         public static int filesLeftH;
         public static int hasText1;
@@ -148,8 +148,8 @@ namespace system_1_6_home_offise
             hasText9 = 0;
             hasText10 = 0;
             filesLeftH = 10;
-            slo1 = 10;
-            slo = 5;
+            numberRange = 10;
+            questionRange = 5;
             // Each boot pass prints two screen lines, so these counts set how long each splash
             // runs.
             nazalo3 = 39678;
@@ -432,9 +432,9 @@ namespace system_1_6_home_offise
             Pabc.writeln("Начало проверки...");
             Crt.Delay(5000);
             CheckStep("Start_check", "check_virys1", "", virys1);
-            // filesChecked starts at 1 in Main and is raised eight times per check, between the nine
-            // steps, and is never reset. The first check shows 1 to 9 files, and a second check
-            // continues from 9 to 17.
+            // filesChecked starts at 1 in Main and is raised eight times per check, between the
+            // nine steps, and is never reset. The first check shows 1 to 9 files, and a second
+            // check continues from 9 to 17.
             filesChecked++;
             Crt.Delay(3000);
             CheckStep("Start_check", "check_virys1", "check_virys2", virys2);
@@ -585,9 +585,9 @@ namespace system_1_6_home_offise
         private static void CreateOnDiskD()
         {
             Crt.ClrScr();
-            // filesLeftD counts creations left, not free slots. It starts at 10 in Main and deletion
-            // never raises it, so disk D accepts ten creations per run however many files are
-            // deleted.
+            // filesLeftD counts creations left, not free slots. It starts at 10 in Main and
+            // deletion never raises it, so disk D accepts ten creations per run however many files
+            // are deleted.
             if (filesLeftD == 0)
             {
                 Pabc.writeln("Превышен лимит создания файлов!!!");
@@ -1029,7 +1029,7 @@ namespace system_1_6_home_offise
 
         /// <summary>
         /// Only the length of the entered text is used, for the count message. The printed result
-        /// is chosen by ran1 alone and does not depend on the text.
+        /// is chosen by numberDrawn alone and does not depend on the text.
         /// </summary>
         private static void FileSystematization()
         {
@@ -1052,10 +1052,10 @@ namespace system_1_6_home_offise
                 Pabc.writeln("Вы ввели ", n, " символов!");
                 Pabc.writeln("Подождите 5 сек.");
                 Crt.Delay(5000);
-                // ran1 comes from Random(slo1), with slo1 set to 10 in Main; draws that match no
-                // case print the default string.
-                ran1 = Pabc.Random(slo1);
-                switch (ran1)
+                // numberDrawn comes from Random(numberRange), with numberRange set to 10 in Main;
+                // draws that match no case print the default string.
+                numberDrawn = Pabc.Random(numberRange);
+                switch (numberDrawn)
                 {
                     case 2: Pabc.writeln("ygnbytmkhjm"); break;
                     case 3: Pabc.writeln("pogjhknmkljllkooioh7687h"); break;
@@ -1119,12 +1119,12 @@ namespace system_1_6_home_offise
                     return;
                 Crt.ClrScr();
                 Pabc.writeln("Введите число от 1 до 10");
-                // Random(slo1) + 1 gives 1 to 10 for slo1 = 10, matching the prompt. A new number
-                // is drawn each round.
-                ran1 = Pabc.Random(slo1) + 1;
-                Pabc.read(ref art);
+                // Random(numberRange) + 1 gives 1 to 10 for numberRange = 10, matching the prompt.
+                // A new number is drawn each round.
+                numberDrawn = Pabc.Random(numberRange) + 1;
+                Pabc.read(ref guess);
                 Pabc.readln();
-                if (art == ran1)
+                if (guess == numberDrawn)
                     Pabc.writeln("Вы угадали!");
                 else
                 {
@@ -1147,7 +1147,7 @@ namespace system_1_6_home_offise
 
         /// <summary>
         /// Returns false after WrongAnswer unless the answer is correct, or alsoCorrect where two
-        /// options read the same. A right answer makes sh grow by one.
+        /// options read the same. A right answer makes rightAnswers grow by one.
         /// </summary>
         private static bool AskQuestion(string question, string answer1, string answer2, string answer3, string prompt, int correct, int alsoCorrect = 0)
         {
@@ -1166,7 +1166,7 @@ namespace system_1_6_home_offise
                 WrongAnswer();
                 return false;
             }
-            Pabc.writeln("Ваш ответ оказалса правильным"); sh++;
+            Pabc.writeln("Ваш ответ оказалса правильным"); rightAnswers++;
             Crt.Delay(2000);
             return true;
         }
@@ -1184,8 +1184,8 @@ namespace system_1_6_home_offise
         }
 
         /// <summary>
-        /// Four rounds, each asking one question drawn with Random(slo) from its own set. A wrong
-        /// answer or declining to continue goes back to the menu.
+        /// Four rounds, each asking one question drawn with Random(questionRange) from its own set.
+        /// A wrong answer or declining to continue goes back to the menu.
         /// </summary>
         private static void Millionaire()
         {
@@ -1238,11 +1238,11 @@ namespace system_1_6_home_offise
                 {
                     Crt.ClrScr();
                     Crt.TextColor(Blue);
-                    // sh keeps its value after a game ends or the user leaves, so this shows the
-                    // latest game's count, including a game stopped early. 4 means all rounds were
-                    // passed.
-                    if (sh == 4) Pabc.writeln("Вы прошли всю игру");
-                    else Pabc.writeln("Вы ответели правильно на ", sh, " вопрос/а/ов");
+                    // rightAnswers keeps its value after a game ends or the user leaves, so this
+                    // shows the latest game's count, including a game stopped early. 4 means all
+                    // rounds were passed.
+                    if (rightAnswers == 4) Pabc.writeln("Вы прошли всю игру");
+                    else Pabc.writeln("Вы ответели правильно на ", rightAnswers, " вопрос/а/ов");
                     Crt.Delay(4000);
                     continue;
                 }
@@ -1255,12 +1255,12 @@ namespace system_1_6_home_offise
                 }
                 // Reset at the start of each new game; AskQuestion raises it for each accepted
                 // answer.
-                sh = 0;
+                rightAnswers = 0;
                 bool right;
-                // slo is 5 in Main, so ran is 0 to 4. Draws without a case, here 0 and 3, give the
-                // default question.
-                ran = Pabc.Random(slo);
-                switch (ran)
+                // questionRange is 5 in Main, so questionDrawn is 0 to 4. Draws without a case,
+                // here 0 and 3, give the default question.
+                questionDrawn = Pabc.Random(questionRange);
+                switch (questionDrawn)
                 {
                     case 1:
                         right = AskQuestion("Кто такие мериносы?", "1-Козы", "2-Ламы", "3-Овцы", "Введите свой ответ", 3);
@@ -1281,8 +1281,8 @@ namespace system_1_6_home_offise
                 if (!right || !ContinueGame())
                     continue;
                 // Same range; here 0 and 4 give the default question.
-                ran = Pabc.Random(slo);
-                switch (ran)
+                questionDrawn = Pabc.Random(questionRange);
+                switch (questionDrawn)
                 {
                     case 1:
                         right = AskQuestion("Как звали невесту Эдмона Дантеса будущего графа Монте-Кристо?", "1-Лада", "2-Хонда", "3-Мерседес", "Введите свой ответ", 3);
@@ -1303,8 +1303,8 @@ namespace system_1_6_home_offise
                 if (!right || !ContinueGame())
                     continue;
                 // Same range; here 0 and 1 give the default question.
-                ran = Pabc.Random(slo);
-                switch (ran)
+                questionDrawn = Pabc.Random(questionRange);
+                switch (questionDrawn)
                 {
                     case 2:
                         right = AskQuestion("Сколько граней у куба?", "1-4", "2-6", "3-12", "Введите свой ответ", 2);
@@ -1325,8 +1325,8 @@ namespace system_1_6_home_offise
                 if (!right || !ContinueGame())
                     continue;
                 // Same range; here 0 and 3 give the default question.
-                ran = Pabc.Random(slo);
-                switch (ran)
+                questionDrawn = Pabc.Random(questionRange);
+                switch (questionDrawn)
                 {
                     case 1:
                         right = AskQuestion("Дальняя прогулка с рюкзаком", "1-автостоп", "2-пикник", "3-поход", "Введите свой ответ", 3);

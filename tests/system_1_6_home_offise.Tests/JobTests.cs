@@ -202,7 +202,7 @@ namespace system_1_6_home_offise.Tests
         public void GamerGuessNumber()
         {
             // 0 is outside the drawn 1 to 10; the second guess types the number just drawn.
-            string output = Run("x", "2", "2", "1", "1", "0", "1", (Func<string>)(() => Program.ran1.ToString()), "2", "3", "3");
+            string output = Run("x", "2", "2", "1", "1", "0", "1", (Func<string>)(() => Program.numberDrawn.ToString()), "2", "3", "3");
             string first = Expect(output, "Угадай число v0.2", "Введите число от 1 до 10");
             Assert.StartsWith(NL + "Вы не угадали", first);
             Expect(first, "Введите число от 1 до 10" + NL + "Вы угадали!", "GAMER", ShutDown);
