@@ -25,11 +25,11 @@ namespace system_1_6_home_offise
         private const string Separator = "--------------------------------------------------------------------------------";
 
         public static int vybor;
-        public static int nazalo;
+        public static int bootPasses;
         public static int i;
         public static int konf;
-        public static int nazalo2;
-        public static int nazalo3;
+        public static int offiseBootPasses;
+        public static int homeBootPasses;
         public static int rightAnswers;
         public static int questionDrawn;
         public static int questionRange;
@@ -152,12 +152,12 @@ namespace system_1_6_home_offise
             questionRange = 5;
             // Each boot pass prints two screen lines, so these counts set how long each splash
             // runs.
-            nazalo3 = 39678;
-            nazalo2 = 30679;
-            nazalo = 5345;
+            homeBootPasses = 39678;
+            offiseBootPasses = 30679;
+            bootPasses = 5345;
             Crt.TextBackground(Blue);
             Crt.ClrScr();
-            for (i = 1; i <= nazalo; i++)
+            for (i = 1; i <= bootPasses; i++)
             {
                 Crt.TextColor(Green);
                 LoadingLines("Идёт загрузка SYSTEMS 1.6 Offise", "Идёт загрузка SYSTEMS 1.6 Offise", "Идёт загрузка SYSTEMS 1.6 Home");
@@ -178,7 +178,7 @@ namespace system_1_6_home_offise
                 Crt.ClrScr();
                 if (konf == 1)
                 {
-                    for (i = 1; i <= nazalo2; i++)
+                    for (i = 1; i <= offiseBootPasses; i++)
                     {
                         Crt.TextColor(Green);
                         LoadingLines("Идёт загрузка SYSTEMS 1.6 Offise", "Идёт загрузка SYSTEMS 1.6 Offise", "Идёт загрузка SYSTEMS 1.6 Offise");
@@ -186,7 +186,7 @@ namespace system_1_6_home_offise
                 }
                 else
                 {
-                    for (i = 1; i <= nazalo3; i++)
+                    for (i = 1; i <= homeBootPasses; i++)
                     {
                         Crt.TextColor(Green);
                         LoadingLines("Идёт загрузка SYSTEMS 1.6 Home", "Идёт загрузка SYSTEMS 1.6 Home", "Идёт загрузка SYSTEMS 1.6 Home");
