@@ -344,10 +344,9 @@ namespace system_1_6_home_offise
         /// </summary>
         private static void SystemSecurity(bool startWithCheck)
         {
-            bool check = startWithCheck;
             while (true)
             {
-                if (!check)
+                if (!startWithCheck)
                 {
                     Crt.TextBackground(White);
                     Crt.ClrScr();
@@ -379,10 +378,10 @@ namespace system_1_6_home_offise
                             continue;
                     }
                 }
-                // check is true only on the first pass when the start menu asked for a check, so
-                // the menu is skipped once. It is cleared before every check, so later passes
-                // always show the menu again.
-                check = false;
+                // startWithCheck is true only on the first pass when the start menu asked for a
+                // check, so the menu is skipped once. It is cleared before every check, so later
+                // passes always show the menu again.
+                startWithCheck = false;
                 FullCheck();
             }
         }
